@@ -1,0 +1,62 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FindIP.Tests
+{
+    /// <summary>
+    /// Reaches the forms' private members as the forms themselves use them.
+    /// </summary>
+    static class Reflect
+    {
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        public static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, All).GetValue(o);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            Type t = o as Type ?? o.GetType();
+            return t.GetMethod(name, All).Invoke(o is Type ? null : o, args);
+        }
+
+        /// <summary>
+        /// The locale choice as Program.Main makes it, for the given culture.
+        /// </summary>
+        public static void StartIn(string culture)
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            Call(typeof(Form1).Assembly.GetType("FindIP.Program"), "ApplyLocale");
+        }
+
+        /// <summary>
+        /// Runs the action and closes each message box it shows; returns their texts.
+        /// </summary>
+        public static string Answer(System.Action action)
+        {
+            string shown = "";
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        shown += Get<string>(f, "msgbox_text") + "\n";
+                        f.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return shown;
+        }
+    }
+}
