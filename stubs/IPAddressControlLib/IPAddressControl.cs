@@ -124,9 +124,9 @@ namespace IPAddressControlLib
             LayOut();
         }
 
-        protected override void OnSizeChanged(System.EventArgs e)
+        protected override void OnLayout(LayoutEventArgs e)
         {
-            base.OnSizeChanged(e);
+            base.OnLayout(e);
             LayOut();
         }
 
@@ -137,7 +137,7 @@ namespace IPAddressControlLib
             int fieldHeight = fields[0].PreferredHeight;
             if (autoHeight && ClientSize.Height != fieldHeight + 2)
                 Height += fieldHeight + 2 - ClientSize.Height;
-            int dotWidth = 6;
+            int dotWidth = 3;
             int fieldWidth = (ClientSize.Width - dotWidth * dots.Length) / fields.Length;
             int top = (ClientSize.Height - fieldHeight) / 2;
             int x = 0;
