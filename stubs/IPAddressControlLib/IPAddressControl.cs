@@ -9,7 +9,7 @@ namespace IPAddressControlLib
     public class IPAddressControl : UserControl
     {
         private readonly TextBox[] fields = new TextBox[4];
-        private readonly Label[] dots = new Label[3];
+        private const int DotWidth = 4;
         private bool autoHeight;
 
         public IPAddressControl()
@@ -21,11 +21,6 @@ namespace IPAddressControlLib
                 fields[i].KeyPress += (s, e) => FieldKeyPress(index, e);
                 fields[i].TextChanged += (s, e) => FieldTextChanged(index);
                 Controls.Add(fields[i]);
-                if (i < dots.Length)
-                {
-                    dots[i] = new Label { Text = ".", AutoSize = false, TextAlign = ContentAlignment.MiddleCenter };
-                    Controls.Add(dots[i]);
-                }
             }
             LayOut();
         }
@@ -137,20 +132,18 @@ namespace IPAddressControlLib
             int fieldHeight = fields[0].PreferredHeight;
             if (autoHeight && ClientSize.Height != fieldHeight + 2)
                 Height += fieldHeight + 2 - ClientSize.Height;
-            int dotWidth = 3;
-            int fieldWidth = (ClientSize.Width - dotWidth * dots.Length) / fields.Length;
+            int fieldWidth = (ClientSize.Width - DotWidth * (fields.Length - 1)) / fields.Length;
             int top = (ClientSize.Height - fieldHeight) / 2;
-            int x = 0;
             for (int i = 0; i < fields.Length; i++)
-            {
-                fields[i].SetBounds(x, top, fieldWidth, fieldHeight);
-                x += fieldWidth;
-                if (i < dots.Length)
-                {
-                    dots[i].SetBounds(x, top, dotWidth, fieldHeight);
-                    x += dotWidth;
-                }
-            }
+                fields[i].SetBounds(i * (fieldWidth + DotWidth), top, fieldWidth, fieldHeight);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            for (int i = 0; i < fields.Length - 1; i++)
+                TextRenderer.DrawText(e.Graphics, ".", Font, new Rectangle(fields[i].Right, fields[i].Top, DotWidth, fields[i].Height),
+                    ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.NoPadding);
         }
     }
 }
