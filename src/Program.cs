@@ -15,6 +15,9 @@ namespace FindIP
             {
                 Locale_en.Apply();
             }
+#if PRIVINIA
+            Locale_Privinia.Apply();
+#endif
         }
         
         /// <summary>

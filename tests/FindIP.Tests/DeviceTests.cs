@@ -18,13 +18,14 @@ namespace FindIP.Tests
     {
         static readonly Color Yellow = Color.FromArgb(255, 255, 190), Red = Color.FromArgb(255, 180, 190);
 
-        static Form1 Scanned()
+        static Form1 Scanned(System.Action rebrand = null)
         {
             string[] names = NetworkInterface.GetAllNetworkInterfaces()
                 .Where(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback).Select(n => n.Name).ToArray();
             if (!names.SequenceEqual(new[] { "findip0" }))
                 throw new InvalidOperationException("Run inside stubs/netns.sh, not on " + string.Join(", ", names));
             Reflect.StartIn("en-US");
+            rebrand?.Invoke();
             Form1 form = new Form1();
             form.Show();
             Scan(form);
@@ -185,6 +186,24 @@ namespace FindIP.Tests
                 Assert.Equal(ips.OrderBy(n => n), ips);
                 grid.Sort(grid.Columns[1], System.ComponentModel.ListSortDirection.Ascending);
                 Assert.Equal(Column(form, 1).OrderBy(t => t, StringComparer.CurrentCulture), Column(form, 1));
+            }
+        }
+
+        [Fact]
+        public void RebrandedBuildShowsItsBrandAndNames()
+        {
+            try
+            {
+                using (Form1 form = Scanned(Locale_Privinia.Apply))
+                {
+                    Assert.StartsWith("JALDERIA Find IP v.1.0 (", form.Text);
+                    Assert.Equal("GTW-3.5", Row(form, "00-0A-35-00-00-01").Cells[1].Value);
+                    Assert.Equal("ENMI-4", Row(form, "00-0A-35-00-00-06").Cells[1].Value);
+                }
+            }
+            finally
+            {
+                Locale_en.Apply();
             }
         }
     }
