@@ -39,7 +39,7 @@ namespace FindIP
 			this.cbFilterRegEx = new System.Windows.Forms.CheckBox();
 			this.lbFilter = new System.Windows.Forms.Label();
 			this.textBox1 = new System.Windows.Forms.TextBox();
-			this.dgRecords = new FindIP.SortCompareDataGridView();
+			this.dgRecords = new System.Windows.Forms.DataGridView();
 			this.clNum = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.clDevType = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.clSN = new System.Windows.Forms.DataGridViewTextBoxColumn();
