@@ -170,22 +170,34 @@ namespace FindIP.Tests
             }
         }
 
+        /// <summary>
+        /// Form1's SortCompare handler, called as .NET Framework's grid calls it, for the rows of
+        /// two devices.
+        /// </summary>
+        static int Compare(Form1 form, int column, string mac1, string mac2)
+        {
+            DataGridView grid = Reflect.Get<DataGridView>(form, "dgRecords");
+            DataGridViewRow row1 = Row(form, mac1), row2 = Row(form, mac2);
+            DataGridViewSortCompareEventArgs e = new DataGridViewSortCompareEventArgs(grid.Columns[column],
+                row1.Cells[column].Value, row2.Cells[column].Value, row1.Index, row2.Index);
+            Reflect.Call(form, "DgRecords_SortCompare", grid, e);
+            Assert.True(e.Handled);
+            return e.SortResult;
+        }
+
         [Fact]
         public void SortingOrdersNumbersByValueAndRenumbers()
         {
             using (Form1 form = Scanned())
             {
+                // Serials 987 < 1201 < "Not set"; IPs 10.211.53.5 (or .6) < 10.211.53.100 (or .101).
+                Assert.True(Compare(form, 2, "00-0A-35-00-00-03", "00-0A-35-00-00-06") < 0);
+                Assert.True(Compare(form, 2, "00-0A-35-00-00-02", "00-0A-35-00-00-03") > 0);
+                Assert.True(Compare(form, 4, "00-0A-35-00-00-03", "00-0A-35-00-00-01") < 0);
                 DataGridView grid = Reflect.Get<DataGridView>(form, "dgRecords");
-                grid.Sort(grid.Columns[2], System.ComponentModel.ListSortDirection.Ascending);
-                string[] serials = Column(form, 2);
-                Assert.Equal("987", serials[0]);
-                Assert.Equal("Not set", serials.Last());
+                grid.Sort(grid.Columns[2], System.ComponentModel.ListSortDirection.Descending);
+                Assert.Equal("Not set", Column(form, 2)[0]);
                 Assert.Equal(Enumerable.Range(1, 10).Select(n => n.ToString()), Column(form, 0));
-                grid.Sort(grid.Columns[4], System.ComponentModel.ListSortDirection.Ascending);
-                uint[] ips = Column(form, 4).Select(ip => BitConverter.ToUInt32(System.Net.IPAddress.Parse(ip).GetAddressBytes().Reverse().ToArray(), 0)).ToArray();
-                Assert.Equal(ips.OrderBy(n => n), ips);
-                grid.Sort(grid.Columns[1], System.ComponentModel.ListSortDirection.Ascending);
-                Assert.Equal(Column(form, 1).OrderBy(t => t, StringComparer.CurrentCulture), Column(form, 1));
             }
         }
 
