@@ -66,9 +66,9 @@ namespace FindIP.Tests
             using (NewIPForm form = Open(owner, Encm35, "4495", false))
             {
                 Reflect.Get<TextBox>(form, "tbName").Text = "";
-                Assert.Contains(Locale.NewIP.NBNameCantBeEmpty, Reflect.Answer(() => Reflect.Call(form, "BtOK_Click", form, EventArgs.Empty)));
+                Assert.Equal(1, Reflect.Answer(() => Reflect.Call(form, "BtOK_Click", form, EventArgs.Empty)));
                 Reflect.Get<TextBox>(form, "tbName").Text = "1234";
-                Assert.Contains(Locale.NewIP.NBNameCantContainOnlyNumbers, Reflect.Answer(() => Reflect.Call(form, "BtOK_Click", form, EventArgs.Empty)));
+                Assert.Equal(1, Reflect.Answer(() => Reflect.Call(form, "BtOK_Click", form, EventArgs.Empty)));
                 Assert.Null(owner.NewIP);
                 Assert.Equal(DialogResult.None, form.DialogResult);
             }

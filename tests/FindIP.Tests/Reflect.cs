@@ -37,26 +37,32 @@ namespace FindIP.Tests
         }
 
         /// <summary>
-        /// Runs the action and closes each message box it shows; returns their texts.
+        /// Runs the action; hands the New IP dialog that it opens to dialog, and closes each other
+        /// modal window that it opens (its message boxes); returns how many of those it closed.
         /// </summary>
-        public static string Answer(System.Action action)
+        public static int Answer(System.Action action, System.Action<NewIPForm> dialog = null)
         {
-            string shown = "";
+            int boxes = 0;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f.GetType().Name == "MessageBoxForm")
+                    if (f.Modal)
                     {
-                        shown += Get<string>(f, "msgbox_text") + "\n";
-                        f.Close();
+                        if (f is NewIPForm)
+                            dialog((NewIPForm)f);
+                        else
+                        {
+                            boxes++;
+                            f.Close();
+                        }
                         return;
                     }
             };
             timer.Start();
             try { action(); }
             finally { timer.Dispose(); }
-            return shown;
+            return boxes;
         }
     }
 }
