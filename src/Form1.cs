@@ -493,7 +493,7 @@ namespace FindIP
                 sKey = GetAuthKey(out rxlen, rxbuf);
                 if (sKey == null)
                 {
-                    SetIPUnsafe(out rxlen, rxbuf, id, pass);
+                    rxlen = 0;
                     return;
                 }
             }

@@ -124,12 +124,13 @@ namespace FindIP.Tests
         }
 
         [Fact]
-        public void DeviceWithoutKeyFallsBackToThePlainSet()
+        public void DeviceWithoutKeyGetsNoPlainSet()
         {
             using (Form1 form = Scanned())
             {
-                byte[] reply = Set(form, "SetIPSecure", "00-0A-35-00-00-03", 0x10000001, "admin", "10.211.53.6");
-                Assert.Equal(0x01, reply[5]);
+                Assert.Empty(Set(form, "SetIPSecure", "00-0A-35-00-00-03", 0x10000001, "admin", "10.211.53.6"));
+                Scan(form);
+                Assert.Equal("10.211.53.5", Row(form, "00-0A-35-00-00-03").Cells[4].Value);
             }
         }
 
@@ -190,7 +191,7 @@ namespace FindIP.Tests
         {
             using (Form1 form = Scanned())
             {
-                // Serials 987 < 1201 < "Not set"; IPs 10.211.53.5 (or .6) < 10.211.53.100 (or .101).
+                // Serials 987 < 1201 < "Not set"; IPs 10.211.53.5 < 10.211.53.100 (or .101).
                 Assert.True(Compare(form, 2, "00-0A-35-00-00-03", "00-0A-35-00-00-06") < 0);
                 Assert.True(Compare(form, 2, "00-0A-35-00-00-02", "00-0A-35-00-00-03") > 0);
                 Assert.True(Compare(form, 4, "00-0A-35-00-00-03", "00-0A-35-00-00-01") < 0);
