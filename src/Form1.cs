@@ -647,10 +647,12 @@ namespace FindIP
         {
             int rxlen;
 
+            if (dgRecords.SelectedRows.Count == 0)
+                return;
             NewIPForm form = new NewIPForm();
             string pass = SavedPass;
             if (pass == null)
-                pass = (dgRecords.SelectedRows[0].Cells[1].Value.ToString() == "ESM") ? "222222" : "admin";
+                pass = (dgRecords.SelectedRows[0].Cells[1].Value.ToString() == Locale.Devices.ESM) ? "222222" : "admin";
             form.Type = dgRecords.SelectedRows[0].Cells[1].Value.ToString();
             form.SN = dgRecords.SelectedRows[0].Cells[2].Value.ToString();
             form.MAC = dgRecords.SelectedRows[0].Cells[3].Value.ToString();
@@ -714,10 +716,21 @@ namespace FindIP
                     return;
                 }
                 MessageBox.Show(Locale.MainForm.NewIPAddressWritten, Locale.Brand.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                dgRecords.SelectedRows[0].Cells[4].Value = NewIP;
-                dgRecords.SelectedRows[0].Cells[5].Value = NewNBName;
-                dgRecords.SelectedRows[0].Cells[6].Value = NewDHCP;
-                dgRecords.SelectedRows[0].Cells[7].Value = NewDefaultName;
+                List<DataGridViewRow> rows = new List<DataGridViewRow>() { dgRecords.SelectedRows[0] };
+                foreach (DataGridViewRow row in dgRecordsAll.Rows)
+                {
+                    if (row.Cells[3].Value.Equals(rows[0].Cells[3].Value) && row.Cells[4].Value.Equals(rows[0].Cells[4].Value))
+                        rows.Add(row);
+                }
+                foreach (DataGridViewRow row in rows)
+                {
+                    row.Cells[4].Value = NewIP;
+                    row.Cells[5].Value = NewNBName;
+                    row.Cells[6].Value = NewDHCP;
+                    row.Cells[7].Value = NewDefaultName;
+                    row.Cells[8].Value = NewSubnetMask;
+                    row.Cells[9].Value = NewGateway;
+                }
             }
             else if (rxbuf[5] == 0x81)
             {

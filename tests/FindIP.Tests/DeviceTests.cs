@@ -134,6 +134,33 @@ namespace FindIP.Tests
             }
         }
 
+        /// <summary>
+        /// Selects the device's row and presses Set IP; the dialog gets the given answer.
+        /// </summary>
+        static int PressSetIP(Form1 form, string mac, System.Action<NewIPForm> dialog)
+        {
+            Reflect.Get<DataGridView>(form, "dgRecords").ClearSelection();
+            Row(form, mac).Selected = true;
+            return Reflect.Answer(() => Reflect.Call(form, "BtSetIP_Click", form, EventArgs.Empty), dialog);
+        }
+
+        [Fact]
+        public void SetIPDialogSetsTheDeviceAndTheListKeepsIt()
+        {
+            using (Form1 form = Scanned())
+            {
+                Assert.Equal(1, PressSetIP(form, "00-0A-35-00-00-01", dialog =>
+                {
+                    Reflect.Get<Control>(dialog, "tbIP").Text = "10.211.53.102";
+                    Reflect.Get<Control>(dialog, "tbSubnetMask").Text = "255.255.255.128";
+                    Reflect.Get<Button>(dialog, "btOK").PerformClick();
+                }));
+                Reflect.Get<TextBox>(form, "textBox1").Text = "00-0A-35-00-00-01";
+                Assert.Equal("10.211.53.102", Row(form, "00-0A-35-00-00-01").Cells[4].Value);
+                Assert.Equal("255.255.255.128", Row(form, "00-0A-35-00-00-01").Cells[8].Value);
+            }
+        }
+
         [Fact]
         public void RefusedMaskGivesTheErrorStatus()
         {
@@ -161,6 +188,7 @@ namespace FindIP.Tests
                 Assert.Equal(new[] { "00-0A-35-00-00-08" }, Column(form, 3));
                 filter.Text = "255.255.255.0";
                 Assert.Empty(Rows(form));
+                Reflect.Call(form, "BtSetIP_Click", form, EventArgs.Empty);
                 filter.Text = "^enc";
                 Assert.Empty(Rows(form));
                 Reflect.Get<CheckBox>(form, "cbFilterRegEx").Checked = true;
@@ -191,7 +219,7 @@ namespace FindIP.Tests
         {
             using (Form1 form = Scanned())
             {
-                // Serials 987 < 1201 < "Not set"; IPs 10.211.53.5 < 10.211.53.100 (or .101).
+                // Serials 987 < 1201 < "Not set"; IPs 10.211.53.5 < 10.211.53.100 (or .101, .102).
                 Assert.True(Compare(form, 2, "00-0A-35-00-00-03", "00-0A-35-00-00-06") < 0);
                 Assert.True(Compare(form, 2, "00-0A-35-00-00-02", "00-0A-35-00-00-03") > 0);
                 Assert.True(Compare(form, 4, "00-0A-35-00-00-03", "00-0A-35-00-00-01") < 0);
@@ -212,6 +240,9 @@ namespace FindIP.Tests
                     Assert.StartsWith("JALDERIA Find IP v.1.0 (", form.Text);
                     Assert.Equal("GTW-3.5", Row(form, "00-0A-35-00-00-01").Cells[1].Value);
                     Assert.Equal("ENMI-4", Row(form, "00-0A-35-00-00-06").Cells[1].Value);
+                    string pass = null;
+                    PressSetIP(form, "00-0A-35-00-00-05", dialog => { pass = dialog.Pass; dialog.Close(); });
+                    Assert.Equal("222222", pass);
                 }
             }
             finally
