@@ -109,6 +109,7 @@ namespace FindIP
                 dgRecordsAll.Rows[idx].Cells[8].Value = record.SubnetMask;
                 dgRecordsAll.Rows[idx].Cells[9].Value = record.Gateway;
                 dgRecordsAll.Rows[idx].Cells[10].Value = record.ID;
+                lock (records)
                 foreach (IPRecord r in records)
                 {
                     if (r.index > idx)
@@ -225,14 +226,14 @@ namespace FindIP
                         }
                         record.error = true;
                         r.error = true;
-                        records.Add(record);
+                        lock (records) records.Add(record);
                         return;
                     }
                 }
             }
-            records.Add(record);
+            lock (records) records.Add(record);
         }
-        private bool scan_started;
+        private volatile bool scan_started;
         private void UpdateIp(object parameter)
         {
             int idx = records.Count;
@@ -240,7 +241,9 @@ namespace FindIP
             {
                 while (idx < records.Count)
                 {
-                    AddRecord(records[idx++]);
+                    IPRecord record;
+                    lock (records) record = records[idx++];
+                    AddRecord(record);
                 }
                 Thread.Sleep(10);
             }
@@ -680,17 +683,22 @@ namespace FindIP
             string DevType = dgRecords.SelectedRows[0].Cells[1].Value.ToString();
             uint ID = (uint)dgRecords.SelectedRows[0].Cells[10].Value;
             byte[] rxbuf = new byte[256];
-            if (secureDevices.IndexOf(DevType) >= 0)
+            try
             {
-                SetIPSecure(out rxlen, rxbuf, ID, pass);
+                if (secureDevices.IndexOf(DevType) >= 0)
+                {
+                    SetIPSecure(out rxlen, rxbuf, ID, pass);
+                }
+                else
+                {
+                    SetIPUnsafe(out rxlen, rxbuf, ID, pass);
+                }
             }
-            else
+            finally
             {
-                SetIPUnsafe(out rxlen, rxbuf, ID, pass);
+                sock.Close();
+                Cursor = Cursors.Default;
             }
-
-            sock.Close();
-            Cursor = Cursors.Default;
             if (rxlen == 0)
             {
                 MessageBox.Show(Locale.MainForm.Timeout, Locale.Brand.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
