@@ -33,7 +33,7 @@ namespace FindIP
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.cbConnections = new System.Windows.Forms.ComboBox();
 			this.lbNetworkInterface = new System.Windows.Forms.Label();
-			this.LocaleBinfingSource = new System.Windows.Forms.BindingSource(this.components);
+			this.LocaleBindingSource = new System.Windows.Forms.BindingSource(this.components);
 			this.btSetIP = new System.Windows.Forms.Button();
 			this.btScan = new System.Windows.Forms.Button();
 			this.cbFilterRegEx = new System.Windows.Forms.CheckBox();
@@ -59,7 +59,7 @@ namespace FindIP
 			this.miOpenPing = new System.Windows.Forms.ToolStripMenuItem();
 			this.panel2 = new System.Windows.Forms.Panel();
 			this.panel1.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.LocaleBinfingSource)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.LocaleBindingSource)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.dgRecords)).BeginInit();
 			this.deviceMenu.SuspendLayout();
 			this.panel2.SuspendLayout();
@@ -89,20 +89,20 @@ namespace FindIP
 			// lbNetworkInterface
 			// 
 			this.lbNetworkInterface.AutoSize = true;
-			this.lbNetworkInterface.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBinfingSource, "LbNetworkInterface", true));
+			this.lbNetworkInterface.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBindingSource, "LbNetworkInterface", true));
 			this.lbNetworkInterface.Location = new System.Drawing.Point(178, 9);
 			this.lbNetworkInterface.Name = "lbNetworkInterface";
 			this.lbNetworkInterface.Size = new System.Drawing.Size(91, 13);
 			this.lbNetworkInterface.TabIndex = 3;
 			this.lbNetworkInterface.Text = "Network interface";
 			// 
-			// LocaleBinfingSource
+			// LocaleBindingSource
 			// 
-			this.LocaleBinfingSource.DataSource = typeof(FindIP.LocaleMainForm);
+			this.LocaleBindingSource.DataSource = typeof(FindIP.LocaleMainForm);
 			// 
 			// btSetIP
 			// 
-			this.btSetIP.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBinfingSource, "CmdSetIP", true));
+			this.btSetIP.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBindingSource, "CmdSetIP", true));
 			this.btSetIP.Dock = System.Windows.Forms.DockStyle.Left;
 			this.btSetIP.Enabled = false;
 			this.btSetIP.Location = new System.Drawing.Point(86, 0);
@@ -115,7 +115,7 @@ namespace FindIP
 			// 
 			// btScan
 			// 
-			this.btScan.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBinfingSource, "BtScan", true));
+			this.btScan.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBindingSource, "BtScan", true));
 			this.btScan.Dock = System.Windows.Forms.DockStyle.Left;
 			this.btScan.Location = new System.Drawing.Point(0, 0);
 			this.btScan.Name = "btScan";
@@ -128,7 +128,7 @@ namespace FindIP
 			// cbFilterRegEx
 			// 
 			this.cbFilterRegEx.AutoSize = true;
-			this.cbFilterRegEx.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBinfingSource, "CbRegExp", true));
+			this.cbFilterRegEx.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBindingSource, "CbRegExp", true));
 			this.cbFilterRegEx.Location = new System.Drawing.Point(424, 7);
 			this.cbFilterRegEx.Name = "cbFilterRegEx";
 			this.cbFilterRegEx.Size = new System.Drawing.Size(121, 17);
@@ -139,7 +139,7 @@ namespace FindIP
 			// lbFilter
 			// 
 			this.lbFilter.AutoSize = true;
-			this.lbFilter.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBinfingSource, "LbFilter", true));
+			this.lbFilter.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBindingSource, "LbFilter", true));
 			this.lbFilter.Location = new System.Drawing.Point(8, 8);
 			this.lbFilter.Name = "lbFilter";
 			this.lbFilter.Size = new System.Drawing.Size(29, 13);
@@ -338,7 +338,7 @@ namespace FindIP
 			this.Text = "XXX Find IP v.1.0";
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.LocaleBinfingSource)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.LocaleBindingSource)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.dgRecords)).EndInit();
 			this.deviceMenu.ResumeLayout(false);
 			this.panel2.ResumeLayout(false);
@@ -365,7 +365,7 @@ namespace FindIP
         private System.Windows.Forms.Label lbNetworkInterface;
         private System.Windows.Forms.ComboBox cbConnections;
         private System.Windows.Forms.ToolStripMenuItem miOpenPing;
-        private System.Windows.Forms.BindingSource LocaleBinfingSource;
+        private System.Windows.Forms.BindingSource LocaleBindingSource;
         private System.Windows.Forms.DataGridViewTextBoxColumn clNum;
         private System.Windows.Forms.DataGridViewTextBoxColumn clDevType;
         private System.Windows.Forms.DataGridViewTextBoxColumn clSN;

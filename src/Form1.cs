@@ -37,7 +37,7 @@ namespace FindIP
         public Form1()
         {
             InitializeComponent();
-            LocaleBinfingSource.DataSource = Locale.MainForm;
+            LocaleBindingSource.DataSource = Locale.MainForm;
             clDevType.HeaderText = Locale.MainForm.ClDevType;
             clMAC.HeaderText = Locale.MainForm.ClMAC;
             clIP.HeaderText = Locale.MainForm.ClIP;

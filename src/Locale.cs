@@ -244,7 +244,7 @@ namespace FindIP
         public string BtCancel { get; set; } = "Отмена";
 
         public string LbDevType { get; set; } = "Тип устройства:";
-        public string LbSerailNumber { get; set; } = "Серийный номер:";
+        public string LbSerialNumber { get; set; } = "Серийный номер:";
         public string LbMacAddress { get; set; } = "MAC-адрес:";
         public string LbIpAddress { get; set; } = "IP-адрес:";
         public string LbSubnetMask { get; set; } = "Маска подсети:";

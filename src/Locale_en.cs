@@ -120,9 +120,7 @@ namespace FindIP
         {
             Locale.NewIP.BtCancel = "Cancel";
             Locale.NewIP.LbDevType = "Device type:";
-            // The property is spelled LbSerailNumber in LocaleNewIP, and the assignment has to
-            // match that spelling.
-            Locale.NewIP.LbSerailNumber = "Serial number:";
+            Locale.NewIP.LbSerialNumber = "Serial number:";
             Locale.NewIP.LbMacAddress = "MAC address:";
             Locale.NewIP.LbIpAddress = "IP address:";
             Locale.NewIP.LbSubnetMask = "Subnet mask:";

@@ -83,7 +83,7 @@ namespace FindIP
             // lbSNn
             // 
             this.lbSNn.AutoSize = true;
-            this.lbSNn.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBindingSource, "LbSerailNumber", true));
+            this.lbSNn.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.LocaleBindingSource, "LbSerialNumber", true));
             this.lbSNn.Dock = System.Windows.Forms.DockStyle.Top;
             this.lbSNn.Location = new System.Drawing.Point(0, 25);
             this.lbSNn.Margin = new System.Windows.Forms.Padding(15, 0, 3, 0);
