@@ -38,7 +38,7 @@ namespace FindIP
 			this.btScan = new System.Windows.Forms.Button();
 			this.cbFilterRegEx = new System.Windows.Forms.CheckBox();
 			this.lbFilter = new System.Windows.Forms.Label();
-			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.tbFilter = new System.Windows.Forms.TextBox();
 			this.dgRecords = new System.Windows.Forms.DataGridView();
 			this.clNum = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.clDevType = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -50,7 +50,7 @@ namespace FindIP
 			this.clDefaultName = new System.Windows.Forms.DataGridViewCheckBoxColumn();
 			this.clSubnetMask = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.clGateway = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.ID = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.clID = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.deviceMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.miSetIP = new System.Windows.Forms.ToolStripMenuItem();
 			this.Separator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -146,13 +146,13 @@ namespace FindIP
 			this.lbFilter.TabIndex = 4;
 			this.lbFilter.Text = "Filter";
 			// 
-			// textBox1
+			// tbFilter
 			// 
-			this.textBox1.Location = new System.Drawing.Point(61, 5);
-			this.textBox1.Name = "textBox1";
-			this.textBox1.Size = new System.Drawing.Size(357, 20);
-			this.textBox1.TabIndex = 3;
-			this.textBox1.TextChanged += new System.EventHandler(this.TextBox1_TextChanged);
+			this.tbFilter.Location = new System.Drawing.Point(61, 5);
+			this.tbFilter.Name = "tbFilter";
+			this.tbFilter.Size = new System.Drawing.Size(357, 20);
+			this.tbFilter.TabIndex = 3;
+			this.tbFilter.TextChanged += new System.EventHandler(this.TbFilter_TextChanged);
 			// 
 			// dgRecords
 			// 
@@ -172,7 +172,7 @@ namespace FindIP
             this.clDefaultName,
             this.clSubnetMask,
             this.clGateway,
-            this.ID});
+            this.clID});
 			this.dgRecords.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dgRecords.Location = new System.Drawing.Point(0, 31);
 			this.dgRecords.MultiSelect = false;
@@ -263,11 +263,11 @@ namespace FindIP
 			this.clGateway.ReadOnly = true;
 			this.clGateway.Visible = false;
 			// 
-			// ID
+			// clID
 			// 
-			this.ID.HeaderText = "ID";
-			this.ID.Name = "ID";
-			this.ID.Visible = false;
+			this.clID.HeaderText = "ID";
+			this.clID.Name = "clID";
+			this.clID.Visible = false;
 			// 
 			// deviceMenu
 			// 
@@ -317,7 +317,7 @@ namespace FindIP
 			// 
 			this.panel2.Controls.Add(this.cbFilterRegEx);
 			this.panel2.Controls.Add(this.lbFilter);
-			this.panel2.Controls.Add(this.textBox1);
+			this.panel2.Controls.Add(this.tbFilter);
 			this.panel2.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.panel2.Location = new System.Drawing.Point(0, 331);
 			this.panel2.Name = "panel2";
@@ -358,7 +358,7 @@ namespace FindIP
         private System.Windows.Forms.ToolStripSeparator Separator1;
         private System.Windows.Forms.ToolStripMenuItem miOpenIP;
         private System.Windows.Forms.ToolStripMenuItem miOpenName;
-        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.TextBox tbFilter;
         private System.Windows.Forms.Label lbFilter;
         private System.Windows.Forms.CheckBox cbFilterRegEx;
         private System.Windows.Forms.Panel panel2;
@@ -376,6 +376,6 @@ namespace FindIP
         private System.Windows.Forms.DataGridViewCheckBoxColumn clDefaultName;
         private System.Windows.Forms.DataGridViewTextBoxColumn clSubnetMask;
         private System.Windows.Forms.DataGridViewTextBoxColumn clGateway;
-        private System.Windows.Forms.DataGridViewTextBoxColumn ID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn clID;
     }
 }

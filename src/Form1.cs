@@ -882,9 +882,9 @@ namespace FindIP
             Process.Start(uri.AbsoluteUri);
         }
         private string filter = "";
-        private void TextBox1_TextChanged(object sender, EventArgs e)
+        private void TbFilter_TextChanged(object sender, EventArgs e)
         {
-            filter = textBox1.Text.ToLower();
+            filter = tbFilter.Text.ToLower();
             UpdateRecords();
         }
 

@@ -334,7 +334,7 @@ namespace FindIP
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Device configuration";
-            this.Shown += new System.EventHandler(this.Form2_Shown);
+            this.Shown += new System.EventHandler(this.NewIPForm_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.LocaleBindingSource)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

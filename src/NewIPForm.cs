@@ -81,7 +81,7 @@ namespace FindIP
         /// Fields are copied into controls here rather than in the constructor, so the caller can
         /// set them after construction.
         /// </summary>
-        private void Form2_Shown(object sender, EventArgs e)
+        private void NewIPForm_Shown(object sender, EventArgs e)
         {
             lbID.Text = Type;
             lbSN.Text = SN;

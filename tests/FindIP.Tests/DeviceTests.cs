@@ -155,7 +155,7 @@ namespace FindIP.Tests
                     Reflect.Get<Control>(dialog, "tbSubnetMask").Text = "255.255.255.128";
                     Reflect.Get<Button>(dialog, "btOK").PerformClick();
                 }));
-                Reflect.Get<TextBox>(form, "textBox1").Text = "00-0A-35-00-00-01";
+                Reflect.Get<TextBox>(form, "tbFilter").Text = "00-0A-35-00-00-01";
                 Assert.Equal("10.211.53.102", Row(form, "00-0A-35-00-00-01").Cells[4].Value);
                 Assert.Equal("255.255.255.128", Row(form, "00-0A-35-00-00-01").Cells[8].Value);
             }
@@ -183,7 +183,7 @@ namespace FindIP.Tests
         {
             using (Form1 form = Scanned())
             {
-                TextBox filter = Reflect.Get<TextBox>(form, "textBox1");
+                TextBox filter = Reflect.Get<TextBox>(form, "tbFilter");
                 filter.Text = "Cabinet";
                 Assert.Equal(new[] { "00-0A-35-00-00-08" }, Column(form, 3));
                 filter.Text = "255.255.255.0";

@@ -18,7 +18,7 @@ namespace FindIP.Tests
                 Gateway = "10.1.0.1", DHCPEnable = true, Pass = "secret"
             };
             form.Owner = owner;
-            Reflect.Call(form, "Form2_Shown", form, EventArgs.Empty);
+            Reflect.Call(form, "NewIPForm_Shown", form, EventArgs.Empty);
             return form;
         }
 
