@@ -148,17 +148,17 @@ namespace FindIP
 
             IPRecord record = new IPRecord();
             record.index = records.Count;
-            uint id = (uint)buf[9];
+            uint id = buf[9];
             id = id * 256 + buf[8];
             id = id * 256 + buf[7];
             id = id * 256 + buf[6];
             record.ID = id;
             record.DevName = Devices.FindName(id);
-            uint sn = (uint)buf[13];
+            uint sn = buf[13];
             sn = sn * 256 + buf[12];
             sn = sn * 256 + buf[11];
             sn = sn * 256 + buf[10];
-            if (sn==0xFFFFFFFF)
+            if (sn == uint.MaxValue)
                 record.Serial = Locale.MainForm.SnNotSet;
             else
                 record.Serial = sn.ToString();
@@ -182,7 +182,7 @@ namespace FindIP
             {
                 if (buf[34 + i] == 0x20)
                     break;
-                record.NBName += ((char)buf[34 + i]).ToString();
+                record.NBName += (char)buf[34 + i];
             }
             record.error = false;
             record.warning = false;
@@ -284,7 +284,7 @@ namespace FindIP
             {
                 try
                 {
-                    EndPoint ep = new IPEndPoint(IPAddress.Parse("255.255.255.255"), 0x11C9);
+                    EndPoint ep = new IPEndPoint(IPAddress.Broadcast, 0x11C9);
                     int rxlen = sock.ReceiveFrom(
                                   buf,
                                   ref ep);
@@ -367,16 +367,14 @@ namespace FindIP
                 if( cbConnections.SelectedIndex < 0 )
                     cbConnections.SelectedIndex = 0;
 
-                IPAddress local_address = IPAddress.Parse("127.0.0.1");
-                BroadcastEp = new IPEndPoint(IPAddress.Parse("255.255.255.255"), 0x11C9);
+                IPAddress local_address = IPAddress.Loopback;
+                BroadcastEp = new IPEndPoint(IPAddress.Broadcast, 0x11C9);
+                UnicastIPAddressInformationCollection uniCast = interfaces[cbConnections.SelectedIndex].GetIPProperties().UnicastAddresses;
+                foreach (UnicastIPAddressInformation uni in uniCast)
                 {
-                    UnicastIPAddressInformationCollection uniCast = interfaces[cbConnections.SelectedIndex].GetIPProperties().UnicastAddresses;
-                    foreach (UnicastIPAddressInformation uni in uniCast)
+                    if (uni.Address.AddressFamily == AddressFamily.InterNetwork)
                     {
-                        if (uni.Address.AddressFamily == AddressFamily.InterNetwork)
-                        {
-                            local_address = uni.Address;
-                        }
+                        local_address = uni.Address;
                     }
                 }
 
@@ -412,11 +410,11 @@ namespace FindIP
                 dgRecords.Enabled = false;
                 cbConnections.Enabled = false;
                 Thread threadToCheckNew = new Thread(new ParameterizedThreadStart(UpdateIp));
-                Thread ScanThread = new Thread(new ParameterizedThreadStart(ScanIp));
+                Thread scanThread = new Thread(new ParameterizedThreadStart(ScanIp));
                 Thread threadToSend = new Thread(new ThreadStart(SendScan));
                 Cursor = Cursors.WaitCursor;
                 threadToCheckNew.Start();
-                ScanThread.Start(CultureInfo.CurrentCulture);
+                scanThread.Start(CultureInfo.CurrentCulture);
                 threadToSend.Start();
             }
         }
@@ -491,14 +489,11 @@ namespace FindIP
         private void SetIPSecure(out int rxlen, byte[] rxbuf, uint id, string pass)
         {
             int i;
-            byte[] sKey;
+            byte[] sKey = GetAuthKey(out rxlen, rxbuf);
+            if (sKey == null)
             {
-                sKey = GetAuthKey(out rxlen, rxbuf);
-                if (sKey == null)
-                {
-                    rxlen = 0;
-                    return;
-                }
+                rxlen = 0;
+                return;
             }
 
             byte[] txbuf = new byte[256];
@@ -537,9 +532,9 @@ namespace FindIP
             aes.Padding = System.Security.Cryptography.PaddingMode.None;
             aes.Mode = System.Security.Cryptography.CipherMode.ECB;
             byte[] pwdKey = System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.Default.GetBytes(pass));
-            System.Security.Cryptography.ICryptoTransform dec = aes.CreateEncryptor(pwdKey, null);
+            System.Security.Cryptography.ICryptoTransform encryptor = aes.CreateEncryptor(pwdKey, null);
             byte[] EncKey = new byte[16];
-            dec.TransformBlock(CheckKey, 0, 0x10, EncKey, 0);
+            encryptor.TransformBlock(CheckKey, 0, 0x10, EncKey, 0);
 
             EncKey.CopyTo(txbuf, txlen);
             txlen += 0x10;
@@ -705,8 +700,7 @@ namespace FindIP
             }
             else if (rxbuf[5] == 0x01 || rxbuf[5] == 0x03)
             {
-                string arg = @"/C nbtstat -R";
-                Process.Start(new ProcessStartInfo("cmd.exe", arg)
+                Process.Start(new ProcessStartInfo("cmd.exe", "/C nbtstat -R")
                 {
                     WindowStyle = ProcessWindowStyle.Hidden,
                     RedirectStandardOutput = true,
@@ -772,16 +766,14 @@ namespace FindIP
         private int CompareRecords(int ColIndex, int RowIndex1, int RowIndex2)
         {
             string v1, v2;
-            {
-                if (dgRecords.Rows[RowIndex1].Cells[ColIndex].Value != null)
-                    v1 = dgRecords.Rows[RowIndex1].Cells[ColIndex].Value.ToString();
-                else
-                    v1 = "";
-                if (dgRecords.Rows[RowIndex2].Cells[ColIndex].Value != null)
-                    v2 = dgRecords.Rows[RowIndex2].Cells[ColIndex].Value.ToString();
-                else
-                    v2 = "";
-            }
+            if (dgRecords.Rows[RowIndex1].Cells[ColIndex].Value != null)
+                v1 = dgRecords.Rows[RowIndex1].Cells[ColIndex].Value.ToString();
+            else
+                v1 = "";
+            if (dgRecords.Rows[RowIndex2].Cells[ColIndex].Value != null)
+                v2 = dgRecords.Rows[RowIndex2].Cells[ColIndex].Value.ToString();
+            else
+                v2 = "";
             if ((ColIndex == 1) || (ColIndex == 3) || (ColIndex == 5))
             {
                 return string.Compare(v1, v2);
@@ -790,10 +782,10 @@ namespace FindIP
             {
                 uint n1;
                 if (!uint.TryParse(v1, out n1))
-                    n1 = 0xFFFFFFFF;
+                    n1 = uint.MaxValue;
                 uint n2;
                 if (!uint.TryParse(v2, out n2))
-                    n2 = 0xFFFFFFFF;
+                    n2 = uint.MaxValue;
                 if (n1 == n2)
                     return 0;
                 return (n1 < n2) ? -1 : 1;
@@ -869,8 +861,7 @@ namespace FindIP
 
         private void MiOpenIP_Click(object sender, EventArgs e)
         {
-            string arg = "http://" + dgRecords.SelectedRows[0].Cells[4].Value.ToString() + "/";
-            Process.Start(arg);
+            Process.Start("http://" + dgRecords.SelectedRows[0].Cells[4].Value + "/");
         }
 
         private void MiOpenName_Click(object sender, EventArgs e)

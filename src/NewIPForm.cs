@@ -31,8 +31,8 @@ namespace FindIP
 
         private void BtOK_Click(object sender, EventArgs e)
         {
-            Form1 Owner = this.Owner as Form1;
-            if (Owner != null)
+            Form1 owner = Owner as Form1;
+            if (owner != null)
             {
                 // An empty name would be sent as is, so it is refused before any value reaches the
                 // owner.
@@ -43,28 +43,28 @@ namespace FindIP
                 }
                 // Stays true only if every character is a digit, so "1234" is rejected while
                 // "12A4" passes.
-                bool flag = true;
+                bool allDigits = true;
                 for (int i = 0; i < tbName.Text.Length; i++)
                 {
                     if ((tbName.Text[i] < '0') || (tbName.Text[i] > '9'))
                     {
-                        flag = false;
+                        allDigits = false;
                     }
                 }
-                if (flag)
+                if (allDigits)
                 {
                     MessageBox.Show(Locale.NewIP.NBNameCantContainOnlyNumbers, Locale.Brand.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 // Results go to the owning Form1 directly; only the password stays on this form in
                 // Pass.
-                Owner.NewIP = tbIP.Text;
-                Owner.NewSubnetMask = tbSubnetMask.Text;
-                Owner.NewGateway = tbGateway.Text;
-                Owner.NewNBName = tbName.Text;
-                Owner.NewDHCP = cbDHCP.Checked;
-                Owner.NewDefaultName = cbDefaultName.Checked;
-                Owner.SelectedMAC = MAC;
+                owner.NewIP = tbIP.Text;
+                owner.NewSubnetMask = tbSubnetMask.Text;
+                owner.NewGateway = tbGateway.Text;
+                owner.NewNBName = tbName.Text;
+                owner.NewDHCP = cbDHCP.Checked;
+                owner.NewDefaultName = cbDefaultName.Checked;
+                owner.SelectedMAC = MAC;
                 Pass = tbPass.Text;
                 DialogResult = DialogResult.OK;
             }
@@ -112,9 +112,7 @@ namespace FindIP
             }
             // The "-t" flag pings until the console window is closed; the address is reparsed so
             // only a valid IP reaches the command line.
-            string s = "/C ping " + address.ToString() + " -t";
-            ProcessStartInfo info = new ProcessStartInfo("cmd.exe", s);
-            Process.Start(info);
+            Process.Start("cmd.exe", "/C ping " + address + " -t");
         }
 
         private void TbName_KeyPress(object sender, KeyPressEventArgs e)
