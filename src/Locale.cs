@@ -40,7 +40,7 @@ namespace FindIP
 
             foreach (FieldInfo f in t.GetFields())
             {
-                if (f.FieldType.FullName == "System.String")
+                if (f.FieldType == typeof(string))
                 {
                     result.Add(root + "." + f.Name);
                 }
@@ -72,7 +72,7 @@ namespace FindIP
 
             foreach (FieldInfo f in t.GetFields())
             {
-                if (f.FieldType.FullName == "System.String")
+                if (f.FieldType == typeof(string))
                 {
                     f.SetValue(obj, string.Format("DEFAULT_STRING_{0}", index++));
                 }
@@ -111,7 +111,7 @@ namespace FindIP
 
             foreach (FieldInfo f in t.GetFields())
             {
-                if (f.FieldType.FullName == "System.String")
+                if (f.FieldType == typeof(string))
                 {
                     if (f.GetValue(obj).ToString().StartsWith("DEFAULT_STRING"))
                     {

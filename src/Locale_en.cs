@@ -102,8 +102,7 @@ namespace FindIP
             Locale.MainForm.SnNotSet = "Not set";
             Locale.MainForm.UdpSocketFailure = "Failed to open a UDP socket";
             Locale.MainForm.Timeout = "Connection timed out";
-            // The line break is part of the text. The code that shows this message presumably
-            // appends the error code after the colon.
+            // The line break is part of the text. SetIP appends the error code after the colon.
             Locale.MainForm.CommandFailed = "Command failed.\r\nError code:";
             Locale.MainForm.IncorrectPassword = "Incorrect password";
             Locale.MainForm.InvalidReply = "Invalid reply";
